@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class FatakCollide : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// A car hitting a barrier raises it and zeroes its press counter, so the next button press
+	/// lowers it again.
+	/// </summary>
+	void OnCollisionEnter(Collision collision)
+	{
+		if (collision.gameObject.tag == "Car") {
+			if (this.gameObject.tag == "Fatak1") {
+				FatakOpenClose.fatak1 = false;
+				FatakOpenClose.z = 0;
+			}
+			if (this.gameObject.tag == "Fatak2") {
+				FatakOpenClose.fatak2 = false;
+				FatakOpenClose.x = 0;
+			}
+			if (this.gameObject.tag == "Fatak3") {
+				FatakOpenClose.fatak3 = false;
+				FatakOpenClose.w = 0;
+			}
+			if (this.gameObject.tag == "Fatak4") {
+				FatakOpenClose.fatak4 = false;
+				FatakOpenClose.y = 0;
+			}
+		}
+		
+	}
+	
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class clickToShowMargin : MonoBehaviour {
+
+	// Use this for initialization
+	AdmobVNTIS x;
+	void Start () {
+		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+	
+	}
+	
+	/// <summary>
+	/// OnMouseDown only fires if this object has a collider.
+	/// </summary>
+	void OnMouseDown() {
+		x.setMargins (0.30f, 0.30f);
+	
+	}
+}

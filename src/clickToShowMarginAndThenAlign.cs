@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class clickToShowMarginAndThenAlign : MonoBehaviour {
+
+	// Use this for initialization
+	AdmobVNTIS x;
+	void Start () {
+		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+	
+	}
+	
+	void OnMouseDown() {
+		// Margins are set first, then one bottom rule; 1 is the rules array length.
+		x.setMargins (0.1f, 0.0f);
+		AdmobVNTIS.Rules[] rules = { AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM};
+		x.setRules(rules,1);
+	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class clickToShowRules : MonoBehaviour {
+
+	// Use this for initialization
+	AdmobVNTIS x;
+	void Start () {
+		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+	
+	}
+	
+	void OnMouseDown() {
+		AdmobVNTIS.Rules[] rules = { AdmobVNTIS.Rules.ALIGN_PARENT_LEFT, AdmobVNTIS.Rules.CENTER_VERTICAL};
+
+		// 2 matches the number of entries in rules.
+		x.setRules (rules, 2);
+	
+	}
+}
