@@ -175,24 +175,33 @@ public static class Game
 		music.AddComponent<BGMusic>().bg = Clip("bg", 5);
 	}
 
-	static void Tappable<T>(string name) where T : MonoBehaviour, new()
+	static GameObject Tappable<T>(string name) where T : MonoBehaviour, new()
 	{
-		Box(Make(name), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-		GameObject.Find(name).AddComponent<T>();
+		var tappable = Make(name);
+		Box(tappable, new Vector3(0, 0, 0), new Vector3(1, 1, 1));
+		tappable.AddComponent<T>();
+		return tappable;
+	}
+
+	/// <summary>
+	/// A menu object with the AudioSource for its button clip.
+	/// </summary>
+	static T Menu<T>(string name) where T : MonoBehaviour, new()
+	{
+		Shared();
+		var menu = Make(name);
+		menu.AddComponent<AudioSource>();
+		return menu.AddComponent<T>();
 	}
 
 	static void MainMenuScene()
 	{
-		Shared();
-		var menu = Make("MainMenu");
-		menu.AddComponent<AudioSource>();
-		var main = menu.AddComponent<MainMenu>();
+		var main = Menu<MainMenu>("MainMenu");
 		main.btnSound = Clip("button", 0.2f);
-		main.PlayBtn = Button("Play", Make("PlayBtn", menu), main.Play);
+		main.PlayBtn = Button("Play", Make("PlayBtn", main.gameObject), main.Play);
 		Make("AdmobVNTISObject").AddComponent<AdmobVNTIS>();
 		Make("AdmobVNTISInterstitialObject").AddComponent<AdmobVNTIS_Interstitial>();
-		Tappable<clickToShowBanner>("ShowBanner");
-		GameObject.Find("ShowBanner").AddComponent<GUIText>();
+		Tappable<clickToShowBanner>("ShowBanner").AddComponent<GUIText>();
 		Tappable<clickToHideBanner>("HideBanner");
 		Tappable<clickToShowMargin>("ShowMargin");
 		Tappable<clickToShowMarginAndThenAlign>("ShowMarginAndThenAlign");
@@ -202,10 +211,8 @@ public static class Game
 
 	static void LevelSelectionScene()
 	{
-		Shared();
-		var menu = Make("LevelSelection");
-		menu.AddComponent<AudioSource>();
-		var selection = menu.AddComponent<LevelSelection>();
+		var selection = Menu<LevelSelection>("LevelSelection");
+		var menu = selection.gameObject;
 		selection.btnSound = Clip("button", 0.2f);
 		selection.SelCity = Make("SelCity", menu);
 		selection.SelDesart = Make("SelDesart", menu);
@@ -284,8 +291,9 @@ public static class Game
 		Box(train, new Vector3(0, 0, 0), new Vector3(3, 3, 10));
 		train.AddComponent<Rigidbody>();
 		var trainSpawn = Place("TrainSpawn", "Untagged", 0, 1.5f, -60);
-		trainSpawn.AddComponent<TrainSpawn>().train = train;
-		trainSpawn.GetComponent<TrainSpawn>().SpawnPoint = trainSpawn;
+		var trains = trainSpawn.AddComponent<TrainSpawn>();
+		trains.train = train;
+		trains.SpawnPoint = trainSpawn;
 		Trigger("TrainDestroy", "TrainDestroy", 0, 1.5f, 100, new Vector3(4, 4, 2));
 
 		var redLight1 = Make("RedLight1");

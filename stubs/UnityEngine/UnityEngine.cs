@@ -50,7 +50,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-		public Component GetComponent(string type) => gameObject.components.FirstOrDefault(c => c.GetType().Name == type);
+		public Component GetComponent(string type) => gameObject.GetComponent(type);
 	}
 
 	public class Behaviour : Component
@@ -99,7 +99,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-		public Component GetComponent(string type) => transform.GetComponent(type);
+		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 
 		public static GameObject Find(string name) => SceneManager.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
