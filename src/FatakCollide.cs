@@ -20,19 +20,19 @@ public class FatakCollide : MonoBehaviour {
 		if (collision.gameObject.tag == "Car") {
 			if (this.gameObject.tag == "Fatak1") {
 				FatakOpenClose.fatak1 = false;
-				FatakOpenClose.z = 0;
+				FatakOpenClose.fatak1Presses = 0;
 			}
 			if (this.gameObject.tag == "Fatak2") {
 				FatakOpenClose.fatak2 = false;
-				FatakOpenClose.x = 0;
+				FatakOpenClose.fatak2Presses = 0;
 			}
 			if (this.gameObject.tag == "Fatak3") {
 				FatakOpenClose.fatak3 = false;
-				FatakOpenClose.w = 0;
+				FatakOpenClose.fatak3Presses = 0;
 			}
 			if (this.gameObject.tag == "Fatak4") {
 				FatakOpenClose.fatak4 = false;
-				FatakOpenClose.y = 0;
+				FatakOpenClose.fatak4Presses = 0;
 			}
 		}
 		

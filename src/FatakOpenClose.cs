@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Barrier N uses flag fatakN, angle FN and Train1Fatak[N-1], so the array needs 4 entries.
-/// Counters z, x, w, y belong to barriers 1 to 4.
+/// Barrier N uses flag fatakN, angle fatakNAngle, press counter fatakNPresses and Train1Fatak[N-1],
+/// so the array needs 4 entries.
 /// </summary>
 public class FatakOpenClose : MonoBehaviour
 {
@@ -16,14 +16,14 @@ public class FatakOpenClose : MonoBehaviour
     public static bool fatak4;
     public GameObject GameOverMenu, PauseMenu, PauseBtn;
     public Text score;
-    float F1 = 0f;
-    float F2 = 0f;
-    float F3 = 0f;
-    float F4 = 0f;
-    public static int z;
-    public static int x;
-    public static int w;
-    public static int y;
+    float fatak1Angle = 0f;
+    float fatak2Angle = 0f;
+    float fatak3Angle = 0f;
+    float fatak4Angle = 0f;
+    public static int fatak1Presses;
+    public static int fatak2Presses;
+    public static int fatak3Presses;
+    public static int fatak4Presses;
     /// <summary>
     /// Static fields outlive scene loads, so Restart relies on this reset of flags, counters, score
     /// and GameOver.
@@ -32,14 +32,14 @@ public class FatakOpenClose : MonoBehaviour
     {
         Loading.Loading1 = false;
         Time.timeScale = 1;
-        z = 0 ;
-        x = 0;
-        y = 0;
-        w = 0;
-        F1 = 0f;
-        F2 = 0f;
-        F3 = 0f;
-        F4 = 0f;
+        fatak1Presses = 0 ;
+        fatak2Presses = 0;
+        fatak4Presses = 0;
+        fatak3Presses = 0;
+        fatak1Angle = 0f;
+        fatak2Angle = 0f;
+        fatak3Angle = 0f;
+        fatak4Angle = 0f;
         fatak1 = false;
         fatak2 = false;
         fatak3 = false;
@@ -51,7 +51,7 @@ public class FatakOpenClose : MonoBehaviour
         PauseBtn.SetActive(true);
         for (int i = 0; i < Train1Fatak.Length; i++)
         {
-            // Sets each bar's X angle to 0 to match F1–F4 starting at 0.
+            // Sets each bar's X angle to 0 to match fatak1Angle–fatak4Angle starting at 0.
             Train1Fatak[i].transform.rotation = Quaternion.Euler(0, Train1Fatak[i].transform.eulerAngles.y, Train1Fatak[i].transform.eulerAngles.z);
         }
     }
@@ -70,74 +70,74 @@ public class FatakOpenClose : MonoBehaviour
         // 10 degrees and lowering stops at -90, the first value below -85.
         if (fatak1 == true)
         {
-            if (F1 >= -85)
+            if (fatak1Angle >= -85)
             {
-                F1 -= 30 * Time.maximumDeltaTime;
-                Train1Fatak[0].transform.rotation = Quaternion.Euler(F1, Train1Fatak[0].transform.eulerAngles.y, Train1Fatak[0].transform.eulerAngles.z);
+                fatak1Angle -= 30 * Time.maximumDeltaTime;
+                Train1Fatak[0].transform.rotation = Quaternion.Euler(fatak1Angle, Train1Fatak[0].transform.eulerAngles.y, Train1Fatak[0].transform.eulerAngles.z);
             }
 
         }
         else if (fatak1 == false)
         {
             // Raising stops at the first value not below 0, so it can end slightly above 0.
-            if (F1 < 0)
+            if (fatak1Angle < 0)
             {
-                F1 += 30 * Time.maximumDeltaTime;
-                Train1Fatak[0].transform.rotation = Quaternion.Euler(F1, Train1Fatak[0].transform.eulerAngles.y, Train1Fatak[0].transform.eulerAngles.z);
+                fatak1Angle += 30 * Time.maximumDeltaTime;
+                Train1Fatak[0].transform.rotation = Quaternion.Euler(fatak1Angle, Train1Fatak[0].transform.eulerAngles.y, Train1Fatak[0].transform.eulerAngles.z);
 
             }
         }
         if (fatak2 == true)
         {
-            if (F2 >= -85)
+            if (fatak2Angle >= -85)
             {
-                F2 -= 30 * Time.maximumDeltaTime;
-                Train1Fatak[1].transform.rotation = Quaternion.Euler(F2, Train1Fatak[1].transform.eulerAngles.y, Train1Fatak[1].transform.eulerAngles.z);
+                fatak2Angle -= 30 * Time.maximumDeltaTime;
+                Train1Fatak[1].transform.rotation = Quaternion.Euler(fatak2Angle, Train1Fatak[1].transform.eulerAngles.y, Train1Fatak[1].transform.eulerAngles.z);
             }
 
         }
         else if (fatak2 == false)
         {
-            if (F2 < 0)
+            if (fatak2Angle < 0)
             {
-                F2 += 30 * Time.maximumDeltaTime;
-                Train1Fatak[1].transform.rotation = Quaternion.Euler(F2, Train1Fatak[1].transform.eulerAngles.y, Train1Fatak[1].transform.eulerAngles.z);
+                fatak2Angle += 30 * Time.maximumDeltaTime;
+                Train1Fatak[1].transform.rotation = Quaternion.Euler(fatak2Angle, Train1Fatak[1].transform.eulerAngles.y, Train1Fatak[1].transform.eulerAngles.z);
 
             }
         }
         if (fatak3 == true)
         {
-            if (F3 >= -85)
+            if (fatak3Angle >= -85)
             {
-                F3 -= 30 * Time.maximumDeltaTime;
-                Train1Fatak[2].transform.rotation = Quaternion.Euler(F3, Train1Fatak[2].transform.eulerAngles.y, Train1Fatak[2].transform.eulerAngles.z);
+                fatak3Angle -= 30 * Time.maximumDeltaTime;
+                Train1Fatak[2].transform.rotation = Quaternion.Euler(fatak3Angle, Train1Fatak[2].transform.eulerAngles.y, Train1Fatak[2].transform.eulerAngles.z);
             }
 
         }
         else if (fatak3 == false)
         {
-            if (F3 < 0)
+            if (fatak3Angle < 0)
             {
-                F3 += 30 * Time.maximumDeltaTime;
-                Train1Fatak[2].transform.rotation = Quaternion.Euler(F3, Train1Fatak[2].transform.eulerAngles.y, Train1Fatak[2].transform.eulerAngles.z);
+                fatak3Angle += 30 * Time.maximumDeltaTime;
+                Train1Fatak[2].transform.rotation = Quaternion.Euler(fatak3Angle, Train1Fatak[2].transform.eulerAngles.y, Train1Fatak[2].transform.eulerAngles.z);
 
             }
         }
         if (fatak4 == true)
         {
-            if (F4 >= -85)
+            if (fatak4Angle >= -85)
             {
-                F4 -= 30* Time.maximumDeltaTime;
-                Train1Fatak[3].transform.rotation = Quaternion.Euler(F4, Train1Fatak[3].transform.eulerAngles.y, Train1Fatak[3].transform.eulerAngles.z);
+                fatak4Angle -= 30* Time.maximumDeltaTime;
+                Train1Fatak[3].transform.rotation = Quaternion.Euler(fatak4Angle, Train1Fatak[3].transform.eulerAngles.y, Train1Fatak[3].transform.eulerAngles.z);
             }
 
         }
         else if (fatak4 == false)
         {
-            if (F4 < 0)
+            if (fatak4Angle < 0)
             {
-                F4 += 30 * Time.maximumDeltaTime;
-            Train1Fatak[3].transform.rotation = Quaternion.Euler(F4, Train1Fatak[3].transform.eulerAngles.y, Train1Fatak[3].transform.eulerAngles.z);
+                fatak4Angle += 30 * Time.maximumDeltaTime;
+            Train1Fatak[3].transform.rotation = Quaternion.Euler(fatak4Angle, Train1Fatak[3].transform.eulerAngles.y, Train1Fatak[3].transform.eulerAngles.z);
 
         }
         }
@@ -147,61 +147,61 @@ public class FatakOpenClose : MonoBehaviour
     /// </summary>
     public void Fatak1()
     {
-        z++;
-        if (z == 1)
+        fatak1Presses++;
+        if (fatak1Presses == 1)
         {
             fatak1 = true;
          
         }
-        if (z == 2)
+        if (fatak1Presses == 2)
         {
             fatak1 = false;
-            z = 0;
+            fatak1Presses = 0;
         }
     }
 
     public void Fatak2()
     {
-        x++;
-        if (x == 1)
+        fatak2Presses++;
+        if (fatak2Presses == 1)
         {
             fatak2 = true;
 
         }
-        if (x == 2)
+        if (fatak2Presses == 2)
         {
             fatak2 = false;
-            x = 0;
+            fatak2Presses = 0;
         }
     }
 
     public void Fatak3()
     {
-        w++;
-        if (w == 1)
+        fatak3Presses++;
+        if (fatak3Presses == 1)
         {
             fatak3 = true;
 
         }
-        if (w == 2)
+        if (fatak3Presses == 2)
         {
             fatak3 = false;
-            w = 0;
+            fatak3Presses = 0;
         }
     }
 
     public void Fatak4()
     {
-        y++;
-        if (y == 1)
+        fatak4Presses++;
+        if (fatak4Presses == 1)
         {
             fatak4 = true;
 
         }
-        if (y == 2)
+        if (fatak4Presses == 2)
         {
             fatak4 = false;
-            y = 0;
+            fatak4Presses = 0;
         }
     }
 
