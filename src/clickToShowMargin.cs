@@ -3,9 +3,9 @@ using UnityEngine;
 public class clickToShowMargin : MonoBehaviour {
 
 	// Use this for initialization
-	AdmobVNTIS x;
+	AdmobVNTIS admob;
 	void Start () {
-		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+		admob = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
 	
 	}
 	
@@ -13,7 +13,7 @@ public class clickToShowMargin : MonoBehaviour {
 	/// OnMouseDown only fires if this object has a collider.
 	/// </summary>
 	void OnMouseDown() {
-		x.setMargins (0.30f, 0.30f);
+		admob.setMargins (0.30f, 0.30f);
 	
 	}
 }

@@ -3,17 +3,17 @@ using UnityEngine;
 public class clickToShowMarginAndThenAlign : MonoBehaviour {
 
 	// Use this for initialization
-	AdmobVNTIS x;
+	AdmobVNTIS admob;
 	void Start () {
-		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+		admob = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
 	
 	}
 	
 	void OnMouseDown() {
 		// Margins are set first, then one bottom rule; 1 is the rules array length.
-		x.setMargins (0.1f, 0.0f);
+		admob.setMargins (0.1f, 0.0f);
 		AdmobVNTIS.Rules[] rules = { AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM};
-		x.setRules(rules,1);
+		admob.setRules(rules,1);
 	
 	}
 }

@@ -3,9 +3,9 @@ using UnityEngine;
 public class clickToShowRules : MonoBehaviour {
 
 	// Use this for initialization
-	AdmobVNTIS x;
+	AdmobVNTIS admob;
 	void Start () {
-		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+		admob = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
 	
 	}
 	
@@ -13,7 +13,7 @@ public class clickToShowRules : MonoBehaviour {
 		AdmobVNTIS.Rules[] rules = { AdmobVNTIS.Rules.ALIGN_PARENT_LEFT, AdmobVNTIS.Rules.CENTER_VERTICAL};
 
 		// 2 matches the number of entries in rules.
-		x.setRules (rules, 2);
+		admob.setRules (rules, 2);
 	
 	}
 }
