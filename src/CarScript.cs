@@ -35,10 +35,9 @@ public class CarScript : MonoBehaviour
             }
 
         }
-        var fwd = transform.position;
         // Stops for anything within Distance except Train or CarDestroy objects. The new speed
         // applies next frame, since Translate has already run.
-        if (Physics.Raycast(fwd, transform.forward, out hit, Distance))
+        if (Physics.Raycast(transform.position, transform.forward, out hit, Distance))
         {
             if (hit.collider.tag == "Train" || hit.collider.tag == "CarDestroy")
             {
